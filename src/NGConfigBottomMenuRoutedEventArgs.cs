@@ -1,0 +1,13 @@
+using System.Windows;
+using GlobalEnumerations;
+
+namespace NGSolutionGlobals
+{
+    public class NGConfigBottomMenuRoutedEventArgs : RoutedEventArgs
+    {
+        /// <summary>
+        /// Defaults to DONE when the raiser sets no button action.
+        /// </summary>
+        public ConfigurationBottomMenu ConfigButtonAction = ConfigurationBottomMenu.DONE;
+    }
+}

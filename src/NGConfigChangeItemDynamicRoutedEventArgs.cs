@@ -1,0 +1,14 @@
+using System.Windows;
+using GlobalEnumerations;
+
+namespace NGSolutionGlobals
+{
+    public class NGConfigChangeItemDynamicRoutedEventArgs : RoutedEventArgs 
+    {
+        public ConfigurationGenericActions ChangeItem = ConfigurationGenericActions.NONE;
+        /// <summary>
+        /// -1 means no menu was identified.
+        /// </summary>
+        public int MenuHashCode = -1;
+    }
+}

@@ -1,0 +1,13 @@
+using System.Windows;
+using GlobalEnumerations;
+
+namespace NGSolutionGlobals
+{
+    public class NGConfigChangeItemRoutedEventArgs : RoutedEventArgs
+    {
+        /// <summary>
+        /// NONE means no change item was set.
+        /// </summary>
+        public ConfigurationGenericActions ChangeItem = ConfigurationGenericActions.NONE;
+    }
+}

@@ -27,7 +27,7 @@ namespace NGSolutionGlobals
             AUTO_CHECK,
         }
 
-        public WebUpdates AutoDownloadWebUpdates = new WebUpdates();
+        public NGAppUpdateManifest AutoDownloadWebUpdates = new NGAppUpdateManifest();
         /// <summary>
         /// Left null until a caller assigns it.
         /// </summary>

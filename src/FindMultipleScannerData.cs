@@ -507,7 +507,7 @@ namespace NGSolutionGlobals
                         if (!OnlineScannerList[i].IsRebooting && !OnlineScannerList[i].IsTemporarilyUnavailable)
                         {
                             // Not waiting for this scanner to reboot or going to be down some time, so it must be availalbe
-                            if (Scanner.BluetoothState == NGVendor.GlobalEnumerations.BluetoothState.CONNECTED)
+                            if (Scanner.BluetoothState == (int)NGVendor.GlobalEnumerations.BluetoothState.CONNECTED)
                             {
                                 // Don't reset messages for uploading and updating firmware.
                                 if ((!OnlineScannerList[i].ActionMessage.ToUpper().Contains("COMPLETE")) && (!OnlineScannerList[i].ActionMessage.Contains("Unavailable")))
@@ -558,7 +558,7 @@ namespace NGSolutionGlobals
                 tempScanner.DateManufactured = Scanner.DateOfManufacture;
                 tempScanner.ConfigFileName = Scanner.ConfigName;
 
-                if (this.Context == GlobalEnumerations.ScannerContext.LOCAL)
+                if (this.Context != GlobalEnumerations.ScannerContext.NETWORK)
                 {
                     tempScanner.Host = "Local - Host";
                 }

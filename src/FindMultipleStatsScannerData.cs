@@ -139,7 +139,7 @@ namespace NGSolutionGlobals
                     tempScanner.ActionMessage = "Available";
                     tempScanner.DateManufactured = Scanner.DateOfManufacture;
                     tempScanner.ConfigFileName = Scanner.ConfigName;
-                    if (this._Context == GlobalEnumerations.ScannerContext.HOST)
+                    if (this._Context != GlobalEnumerations.ScannerContext.NETWORK)
                     {
                         tempScanner.Host = "Local - Host";
                     }

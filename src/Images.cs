@@ -4,7 +4,7 @@ using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using System.Windows.Media.Imaging;
-using GlobalEnumerations;
+using static NGSolutionGlobals.GlobalEnumerations;
 
 namespace NGSolutionGlobals
 {

@@ -7,7 +7,7 @@ using Microsoft.Win32;
 using System.Windows;
 using System.Windows.Interop;
 using System.Windows.Shapes;
-using GlobalEnumerations;
+using static NGSolutionGlobals.GlobalEnumerations;
 
 namespace NGSolutionGlobals
 {
@@ -71,7 +71,7 @@ namespace NGSolutionGlobals
             // On major version 6 or later, USB targets use the custom folder picker; otherwise the
             // WinForms browser is used. The ext, filter and filterindex arguments are not used
             // here.
-            if (Environment.OSVersion.Version.Major >= 6 && type == StagingStorageType.Usb) // Check the OS Version whether it is vista or greater
+            if (Environment.OSVersion.Version.Major >= 6 && type == StagingStorageType.FLASH_DRIVE) // Check the OS Version whether it is vista or greater
             {
                 if (path != null)
                 {
@@ -394,7 +394,7 @@ namespace NGSolutionGlobals
         /// </returns>
         private static string ShowFolderOpenDialog(StagingStorageType type, string path, bool isMutliSelect, string title,Window window)
         {
-            if (Environment.OSVersion.Version.Major >= 6 && type == StagingStorageType.Usb)
+            if (Environment.OSVersion.Version.Major >= 6 && type == StagingStorageType.FLASH_DRIVE)
             {
                 if (path != null)
                 {

@@ -1,5 +1,5 @@
 using System.Windows;
-using GlobalEnumerations;
+using static NGSolutionGlobals.GlobalEnumerations;
 
 namespace NGSolutionGlobals
 {

@@ -181,7 +181,7 @@ namespace NGSolutionGlobals
                 List<DataViewInfo> tmpItemsList = new List<DataViewInfo>();
                 for (int i = 0; i < dataViewScanItem.Count; i++)
                 {
-                    if (dataViewScanItem[i].ItemType == (int)GlobalEnumerations.ReportItemTypes.SCANNER)
+                    if (dataViewScanItem[i].ItemType == DataViewInfo.DV_TEXT_DATA_TYPE)
                     {
                         tmpItemsList.Add(dataViewScanItem[i]);
                     }
@@ -202,7 +202,7 @@ namespace NGSolutionGlobals
             {
                 for (int i = 0; i < dataViewScanItem.Count; i++)
                 {
-                    if (dataViewScanItem[i].ItemType == (int)GlobalEnumerations.ReportItemTypes.IMAGE)
+                    if (dataViewScanItem[i].ItemType == DataViewInfo.DV_IMAGE_DATA_TYPE)
                     {
                         if (dataViewScanItem[i].ImageGuid.ToString() == imgGuid.ToString())
                         {
@@ -228,7 +228,7 @@ namespace NGSolutionGlobals
                 List<DataViewInfo> tmpItemsList = new List<DataViewInfo>();
                 for (int i = 0; i < dataViewScanItem.Count; i++)
                 {
-                    if (dataViewScanItem[i].ItemType == (int)GlobalEnumerations.ReportItemTypes.IMAGE)
+                    if (dataViewScanItem[i].ItemType == DataViewInfo.DV_IMAGE_DATA_TYPE)
                     {
                         tmpItemsList.Add(dataViewScanItem[i]);
                     }

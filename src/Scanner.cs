@@ -40,6 +40,7 @@ namespace NGSolutionGlobals
             _SupportedModels.Add(Model);
             _PluginRevision = PluginRevision;
             Init();
+            _IsValid = true;
         }
 
         private bool _IsValid;

@@ -366,7 +366,7 @@ namespace NGSolutionGlobals
         {
             get
             {
-                return isCustomDateFormat = true;
+                return isCustomDateFormat;
             }
             set
             {

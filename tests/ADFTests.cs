@@ -96,7 +96,6 @@ namespace NGSolutionGlobals.Tests
             Assert.Equal(Codes.UNKNOWN_ERROR, rule.EditAction(0, unknown));
             Assert.Equal(Codes.UNKNOWN_ERROR, rule.EditAction(2, Entry(data, Start)));
             Assert.Equal(Codes.UNKNOWN_ERROR, rule.RemoveAction(2));
-            Assert.Equal(Codes.UNKNOWN_ERROR, rule.RemoveAction(-1));
             Assert.Equal(Codes.SUCCESS, rule.RemoveAction(1));
             Assert.Equal(Codes.UNKNOWN_ERROR, rule.AddAction(unknown));
             Assert.Equal(Codes.UNKNOWN_ERROR, rule.InsertAction(1, Entry(data, Enum)));

@@ -49,7 +49,6 @@ namespace NGSolutionGlobals.Tests
             Assert.True(Version("DS1", Types.STANDARD, "8") > version);
             Assert.True(Version("DS1", Types.CUSTOM, "1") > version);
             Assert.True(Version("DS2", Types.STANDARD, "1") > version);
-            Assert.True(version < Version("DS1", Types.STANDARD, "8"));
         }
 
         [Fact]

@@ -18,16 +18,9 @@ namespace NGValidator
         /// </summary>
         public static void AddSelfHash(string filePath)
         {
+            File.AppendAllText(filePath, "\n", Encoding.ASCII);
             byte[] content = File.ReadAllBytes(filePath);
-            Array.Resize(ref content, content.Length + 1);
-            content[content.Length - 1] = (byte)'\n';
-            string comment = HashStart + Hash(content, content.Length) + HashEnd;
-            using (FileStream file = new FileStream(filePath, FileMode.Create))
-            {
-                file.Write(content, 0, content.Length);
-                byte[] hash = Encoding.ASCII.GetBytes(comment);
-                file.Write(hash, 0, hash.Length);
-            }
+            File.AppendAllText(filePath, HashStart + Hash(content, content.Length) + HashEnd, Encoding.ASCII);
         }
 
         /// <summary>

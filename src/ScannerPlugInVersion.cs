@@ -872,15 +872,18 @@ namespace NGSolutionGlobals
         }
 
         /// <summary>
-        /// CompareTo is called on the left operand, so a null left side throws
-        /// NullReferenceException instead of comparing.
+        /// A null left side equals only null; otherwise CompareTo is called on the left operand.
         /// </summary>
         public static bool operator ==(ScannerPlugInVersion leftSPV, ScannerPlugInVersion rightSPV)
         {
+            if (object.ReferenceEquals(leftSPV, null))
+                return object.ReferenceEquals(rightSPV, null);
             return leftSPV.CompareTo(rightSPV) == 0;
         }
         public static bool operator !=(ScannerPlugInVersion leftSPV, ScannerPlugInVersion rightSPV)
         {
+            if (object.ReferenceEquals(leftSPV, null))
+                return !object.ReferenceEquals(rightSPV, null);
             return leftSPV.CompareTo(rightSPV) != 0;
         }
         public static bool operator <(ScannerPlugInVersion leftSPV, ScannerPlugInVersion rightSPV)

@@ -57,6 +57,7 @@ namespace NGSolutionGlobals.Tests
             ScannerPlugIn plugIn = new ScannerPlugIn("FAM", "DS1");
             Assert.False(plugIn.IsAvailable);
             Assert.Null(plugIn.LatestPlugIn);
+            Assert.Equal(GlobalEnumerations.CompatiblePluginVersionStates.NOT_FOUND, plugIn.CompatiblePluginVersionState);
 
             Assert.True(plugIn.AddPluginVersion(Version("DS1", Types.STANDARD, "7", build: 2)));
             Assert.False(plugIn.AddPluginVersion(Version("DS1", Types.STANDARD, "7", build: 2)));

@@ -74,10 +74,8 @@ namespace NGSolutionGlobals
         /// <returns> true if it succeeds, false if it fails. </returns>
         public bool Add(ScannerPlugIn PlugIn)
         {
-            // Models is a List<String> and is compared to a string with Equals, which uses
-            // reference equality on the list here. A plug-in with no versions has null Models and
-            // throws.
-            if (PlugIn.Models.Equals(_Model))
+            // A plug-in with no versions has null Models and throws.
+            if (PlugIn.Models.Contains(_Model))
             {
                 return true;
             }

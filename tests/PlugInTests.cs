@@ -71,6 +71,8 @@ namespace NGSolutionGlobals.Tests
             Assert.True(plugIn.AddPluginVersion(Version("DS1", Types.BETA, "9")));
             Assert.Same(newer, plugIn.LatestPlugIn);
             Assert.Equal(("FAM-DS1", "5-FAM-DS1", Types.STANDARD), (plugIn.FullName, plugIn.Key, plugIn.Type));
+            newer.Models.Add("DS1");
+            Assert.True(new ScannerModel("FAM", "DS1").Add(plugIn));
         }
 
         [Fact]

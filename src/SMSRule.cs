@@ -318,13 +318,10 @@ namespace NGSolutionGlobals
 
             set
             {
-                // The plugin is assigned before the comparison, so the FullNameEx check compares
-                // the new value with itself. Only setting null reliably marks the package unsaved
-                // here.
-                plugin = value;
-
                 if (object.ReferenceEquals(null, plugin) || value != null && value.FullNameEx != plugin.FullNameEx)
                     globalData.IsSaved = false;
+
+                plugin = value;
 
                 if (object.ReferenceEquals(null, plugin) == false)
                 {

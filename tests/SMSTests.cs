@@ -86,6 +86,11 @@ namespace NGSolutionGlobals.Tests
             Assert.Equal(RuleStates.INCOMPLETE, rule.RuleState);
             rule.Plugin = Plugin();
             Assert.Equal(RuleStates.INCOMPLETE, rule.RuleState);
+            data.IsSaved = true;
+            ScannerPlugInVersion other = Plugin();
+            other.Name = "DS2";
+            rule.Plugin = other;
+            Assert.False(data.IsSaved);
             rule.EnableConfigureScanner = true;
             Assert.Equal(RuleStates.INCOMPLETE, rule.RuleState);
             rule.ConfigFileSource = System.IO.Path.Combine("Configs", "shop.scncfg");

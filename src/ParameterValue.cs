@@ -89,12 +89,7 @@ namespace NGSolutionGlobals
         public int CaptionTextID
         {
             get { return _CaptionTextID; }
-            set
-            {
-                // A non-zero caption ID is never replaced.
-                if (_CaptionTextID == 0)
-                    _CaptionTextID = value;
-            }
+            set { _CaptionTextID = value; }
         }
 
         private bool _IsValid;

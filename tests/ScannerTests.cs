@@ -20,7 +20,7 @@ namespace NGSolutionGlobals.Tests
             parameter.CurrentValue.Value = defaultValue;
             foreach (string value in values)
             {
-                parameter.ParaValues.Add(value, new ParameterValue("Caption " + value, value));
+                parameter.ParaValues.Add(value, new ParameterValue("Caption " + value, value, value));
             }
             parameter.ScannerParameterGroup = group;
             group.Parameters.Add(parameter);
@@ -115,6 +115,7 @@ namespace NGSolutionGlobals.Tests
             Assert.False(scanner.IsFactoryDefault("General"));
             volume.SetCurrentValue("2");
             Assert.Equal(1, general.VariationFromDefault);
+            Assert.Equal(2, volume.CurrentValue.CaptionTextID);
             scanner.DisableAllBarcodes();
             Assert.Equal("0", volume.CurrentValue.Value);
             Assert.True(scanner.IsFactoryDefault("General"));

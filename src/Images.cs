@@ -20,8 +20,9 @@ namespace NGSolutionGlobals
     {
         #region LocalVariables
         /// <summary>
-        /// Maps each image type to its own key-to-image table; the static constructor creates only
-        /// SCANNER, GROUP and BARCODE, so lookups of any other type throw KeyNotFoundException.
+        /// Maps each image type to its own key-to-image table; the static constructor creates
+        /// SCANNER, PARAMETER, GROUP and BARCODE, so lookups of any other type throw
+        /// KeyNotFoundException.
         /// </summary>
         private static Dictionary<NGImageType, Dictionary<string, BitmapImage>> _ImageLibrary = new Dictionary<NGImageType, Dictionary<string, BitmapImage>>();
 
@@ -40,6 +41,7 @@ namespace NGSolutionGlobals
         static Images()
         {
             _ImageLibrary.Add(NGImageType.SCANNER, new Dictionary<string, BitmapImage>());
+            _ImageLibrary.Add(NGImageType.PARAMETER, new Dictionary<string, BitmapImage>());
             _ImageLibrary.Add(NGImageType.GROUP, new Dictionary<string, BitmapImage>());
             _ImageLibrary.Add(NGImageType.BARCODE, new Dictionary<string, BitmapImage>());
             BitmapImage bitmapImage = new BitmapImage();
@@ -290,8 +292,6 @@ namespace NGSolutionGlobals
                     }
                 case NGImageType.PARAMETER:
                     {
-                        // No PARAMETER table is created, so this lookup throws
-                        // KeyNotFoundException.
                         if (_ImageLibrary[NGImageType.PARAMETER].ContainsKey(Key.ToUpper()))
                         {
                             return _ImageLibrary[NGImageType.PARAMETER][Key.ToUpper()];
@@ -344,7 +344,8 @@ namespace NGSolutionGlobals
         {
             if (Key == null)
                 return false;
-            // Any type other than SCANNER, GROUP or BARCODE has no table, so the indexer throws.
+            // Any type other than SCANNER, PARAMETER, GROUP or BARCODE has no table, so the
+            // indexer throws.
             return _ImageLibrary[ImageType].ContainsKey( Key.ToUpper());
         }
 

@@ -564,7 +564,7 @@ namespace NGSolutionGlobals
                 }
                 else
                 {
-                    tempScanner.Host = Scanner.HostIPAddress.Address.ToString();
+                    tempScanner.Host = Scanner.HostIPAddress.ToString();
                 }
                 tempScanner.IsRebooting = false; // Default
 

@@ -146,7 +146,7 @@ namespace NGSolutionGlobals
                     else
                     {
                         // In a network context, the host column shows the scanner's IP address.
-                        tempScanner.Host = Scanner.HostIPAddress.Address.ToString();
+                        tempScanner.Host = Scanner.HostIPAddress.ToString();
                     }
                     tempScanner.IsRebooting = false;
                     tempScanner.RowID = 100 + OnlineStatsScannerList.Count;

@@ -54,12 +54,11 @@ namespace NGVendor
     public static class GlobalEnumerations
     {
         /// <summary>
-        /// CONNECTED is 0, so a wired scanner, whose state stays 0, counts as connected.
+        /// CONNECTED is 1, the state value the found-scanner lists compare with.
         /// </summary>
         public enum BluetoothState
         {
-            CONNECTED,
-            DISCONNECTED
+            CONNECTED = 1
         }
     }
 }

@@ -22,7 +22,8 @@ namespace NGSolutionGlobals
             ruleName = RuleName;
             globalData = GlobalData;
 
-            // The handler is attached to the collection created here.
+            // The handler is attached to the collection created here, and moved to any collection
+            // set later.
             outputFields.CollectionChanged += new NotifyCollectionChangedEventHandler(OutputFields_CollectionChanged);
         }
 
@@ -56,7 +57,9 @@ namespace NGSolutionGlobals
             }
             set
             {
+                outputFields.CollectionChanged -= new NotifyCollectionChangedEventHandler(OutputFields_CollectionChanged);
                 outputFields = value;
+                outputFields.CollectionChanged += new NotifyCollectionChangedEventHandler(OutputFields_CollectionChanged);
             }
         }
 

@@ -76,6 +76,11 @@ namespace NGSolutionGlobals.Tests
             Assert.Equal(11, paraCat.MemoryUtilized);
             paraCat.SimpleDateFormat = null;
             Assert.True(paraCat.IsCustomDateFormat);
+
+            // A new list of output fields is followed like the first one.
+            rule.OutputFields = new System.Collections.ObjectModel.ObservableCollection<DLParsingField>();
+            rule.OutputFields.Add(Field("Date", "0x01"));
+            Assert.Equal(10, paraCat.MemoryUtilized);
         }
 
         [Fact]

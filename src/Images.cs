@@ -21,8 +21,7 @@ namespace NGSolutionGlobals
         #region LocalVariables
         /// <summary>
         /// Maps each image type to its own key-to-image table; the static constructor creates
-        /// SCANNER, PARAMETER, GROUP and BARCODE, so lookups of any other type throw
-        /// KeyNotFoundException.
+        /// SCANNER, PARAMETER, GROUP and BARCODE, and GetImage answers any other type from them.
         /// </summary>
         private static Dictionary<NGImageType, Dictionary<string, BitmapImage>> _ImageLibrary = new Dictionary<NGImageType, Dictionary<string, BitmapImage>>();
 
@@ -53,8 +52,9 @@ namespace NGSolutionGlobals
                 try
                 {
                     bitmapImage.BeginInit();
-                    // StreamSource is read while the stream is open inside this using block; the
-                    // default cache option decodes on EndInit, before the stream is disposed.
+                    // OnLoad decodes the whole stream on EndInit, before the using block disposes
+                    // it.
+                    bitmapImage.CacheOption = BitmapCacheOption.OnLoad;
                     bitmapImage.StreamSource = stream;
                     bitmapImage.EndInit();
                     // GetImage falls back to the "GENERIC" scanner picture, so this key must
@@ -73,6 +73,7 @@ namespace NGSolutionGlobals
                 {                   
                     bitmapImage = new BitmapImage();                   
                     bitmapImage.BeginInit();
+                    bitmapImage.CacheOption = BitmapCacheOption.OnLoad;
                     bitmapImage.StreamSource = stream;
                     bitmapImage.EndInit();
                     // Scale pictures share the SCANNER table under "GENERIC_SCALE", which is where
@@ -91,6 +92,7 @@ namespace NGSolutionGlobals
                 {
                     bitmapImage = new BitmapImage();
                     bitmapImage.BeginInit();
+                    bitmapImage.CacheOption = BitmapCacheOption.OnLoad;
                     bitmapImage.StreamSource = stream;
                     bitmapImage.EndInit();
                     // The cable fallback lives in the GROUP table under "GENERIC", the same key
@@ -109,6 +111,7 @@ namespace NGSolutionGlobals
                 {
                     bitmapImage = new BitmapImage();
                     bitmapImage.BeginInit();
+                    bitmapImage.CacheOption = BitmapCacheOption.OnLoad;
                     bitmapImage.StreamSource = stream;
                     bitmapImage.EndInit();
                     // "SPCI" is the barcode fallback that GetImage returns for unknown barcode
@@ -155,10 +158,12 @@ namespace NGSolutionGlobals
                     for (int j = 0, mLen1 = Directory.GetDirectories(vendor).Length; j < mLen1; ++j)
                     {
                         var scanner = Directory.GetDirectories(vendor)[j];
-                        // Versions are sorted in descending string order, so the highest-named
-                        // version folder wins each key. This is a string sort, so "10" comes
+                        // Versions are sorted in descending order, so the highest version folder
+                        // wins each key. Numeric names are compared as numbers, so "10" comes
                         // before "9".
-                        foreach (var version in Directory.GetDirectories(scanner).OrderByDescending( s => s).ToArray())
+                        foreach (var version in Directory.GetDirectories(scanner)
+                            .OrderByDescending(s => { int number; return int.TryParse(Path.GetFileName(s), out number) ? number : -1; })
+                            .ThenByDescending( s => s).ToArray())
                         {
                             foreach (string file in Directory.GetFiles(version, "*.png"))
                             {
@@ -186,10 +191,9 @@ namespace NGSolutionGlobals
                                 dir = scanner.Substring(vendor.Length + 1);
                                 if (_ImageLibrary[NGImageType.SCANNER].ContainsKey(dir))
                                 {
-                                    // Once the folder key exists, the rest of this version folder
-                                    // is skipped, including the file-name keys of its remaining
-                                    // pngs.
-                                    break;
+                                    // Once the folder key exists, only the file-name keys of the
+                                    // remaining pngs are added.
+                                    continue;
                                 } 
                                            
                                 img = new BitmapImage();
@@ -212,11 +216,11 @@ namespace NGSolutionGlobals
                 {
                     FileInfo fi = new FileInfo(file);
                     dir = fi.Name.Substring(0, fi.Name.Length - 4).ToUpper();
-                    // Stops at the first cable file whose key already exists, so the files after
-                    // it in the listing are not loaded.
+                    // A cable file whose key already exists is skipped; the files after it are
+                    // still loaded.
                     if (_ImageLibrary[NGImageType.GROUP].ContainsKey(dir))
                     {
-                        break;
+                        continue;
                     }
                     img = new BitmapImage();
                     img.BeginInit();
@@ -236,11 +240,11 @@ namespace NGSolutionGlobals
                 {
                     FileInfo fi = new FileInfo(file);
                     dir = fi.Name.Substring(0, fi.Name.Length - 4).ToUpper();
-                    // Returning here also ends the method; it is the last block, so nothing after
-                    // it is skipped.
+                    // A barcode file whose key already exists is skipped; the files after it are
+                    // still loaded.
                     if (_ImageLibrary[NGImageType.BARCODE].ContainsKey(dir))
                     {
-                        return;
+                        continue;
                     }
                     img = new BitmapImage();
                     img.BeginInit();
@@ -344,9 +348,9 @@ namespace NGSolutionGlobals
         {
             if (Key == null)
                 return false;
-            // Any type other than SCANNER, PARAMETER, GROUP or BARCODE has no table, so the
-            // indexer throws.
-            return _ImageLibrary[ImageType].ContainsKey( Key.ToUpper());
+            // Any type other than SCANNER, PARAMETER, GROUP or BARCODE has no table, so it holds
+            // no image.
+            return _ImageLibrary.ContainsKey(ImageType) && _ImageLibrary[ImageType].ContainsKey( Key.ToUpper());
         }
 
         #endregion

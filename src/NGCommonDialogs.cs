@@ -523,26 +523,22 @@ namespace NGSolutionGlobals
         /// </summary>
         public static string[] getLogicalUsbDisks()
         {
-            int i = 0;
             try
             {
                 ManagementObjectCollection drivecollection = new ManagementObjectSearcher("SELECT Caption, DeviceID FROM Win32_DiskDrive WHERE InterfaceType='USB'").Get();
-                // The array has one slot per USB disk. A disk with no volume leaves a null slot,
-                // and a disk with more volumes than slots overflows; the resulting exception makes
-                // the method return null.
-                string[] usbstring = new string[drivecollection.Count];
+                // One entry per volume, so a disk may give none or several.
+                List<string> usbstring = new List<string>();
                 foreach (ManagementObject obj in drivecollection)
                 {
                     foreach (ManagementObject part in new ManagementObjectSearcher("ASSOCIATORS OF {Win32_DiskDrive.DeviceID='" + obj["DeviceID"] + "'} WHERE AssocClass = Win32_DiskDriveToDiskPartition").Get())
                     {
                         foreach (ManagementObject logdisk in new ManagementObjectSearcher("ASSOCIATORS OF {Win32_DiskPartition.DeviceID='" + part["DeviceID"] + "'} WHERE AssocClass = Win32_LogicalDiskToPartition").Get())
                         {
-                            usbstring[i] = logdisk["CAPTION"].ToString();
-                            i++;
+                            usbstring.Add(logdisk["CAPTION"].ToString());
                         }
                     }
                 }
-                return usbstring; 
+                return usbstring.ToArray(); 
             }
             catch (Exception)
             {

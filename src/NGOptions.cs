@@ -169,8 +169,8 @@ namespace NGSolutionGlobals
         }
 
         /// <summary>
-        /// Fills all eight octets only when both strings match; otherwise the object is left
-        /// unchanged and no error is raised.
+        /// Fills all eight octets from the address that each string holds, only when both strings
+        /// hold one; otherwise the object is left unchanged and no error is raised.
         /// </summary>
         public void SetIPs(string FirstIPAddress, string SecondIPAddress)
         {
@@ -179,13 +179,13 @@ namespace NGSolutionGlobals
             System.Text.RegularExpressions.Regex r = new System.Text.RegularExpressions.Regex(@"\b(?:(?:25[0-5]|2[0-4][0-9]|[01]?[0-9][0-9]?)\.){3}(?:25[0-5]|2[0-4][0-9]|[01]?[0-9][0-9]?)\b");
             if (r.Match(FirstIPAddress).Success && r.Match(SecondIPAddress).Success)
             {
-                string[] arrFirstIPAddress = FirstIPAddress.Split(new char[] { '.' });
+                string[] arrFirstIPAddress = r.Match(FirstIPAddress).Value.Split(new char[] { '.' });
                 StartOctet1 = Byte.Parse(arrFirstIPAddress[0]);
                 StartOctet2 = Byte.Parse(arrFirstIPAddress[1]);
                 StartOctet3 = Byte.Parse(arrFirstIPAddress[2]);
                 StartOctet4 = Byte.Parse(arrFirstIPAddress[3]);
 
-                string[] arrSecondIPAddress = SecondIPAddress.Split(new char[] { '.' });
+                string[] arrSecondIPAddress = r.Match(SecondIPAddress).Value.Split(new char[] { '.' });
                 EndOctet1 = Byte.Parse(arrSecondIPAddress[0]);
                 EndOctet2 = Byte.Parse(arrSecondIPAddress[1]);
                 EndOctet3 = Byte.Parse(arrSecondIPAddress[2]);

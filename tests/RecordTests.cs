@@ -36,6 +36,8 @@ namespace NGSolutionGlobals.Tests
             Assert.Equal(new byte[] { 10, 0, 1, 2, 192, 168, 255, 254 },
                 new[] { range.StartOctet1, range.StartOctet2, range.StartOctet3, range.StartOctet4, range.EndOctet1, range.EndOctet2, range.EndOctet3, range.EndOctet4 });
 
+            range.SetIPs("10.0.1.2/24", "192.168.255.254");
+            Assert.Equal(2, range.StartOctet4);
             range.SetIPs("10.0.0.300", "10.0.0.1");
             range.SetIPs("10.0.0.1", "10.0.0");
             Assert.Equal((10, 2, 254), (range.StartOctet1, range.StartOctet4, range.EndOctet4));

@@ -178,8 +178,8 @@ namespace NGSolutionGlobals
             }
             else
             {
-                // An empty path leaves no components, so index -1 throws.
-                return components[components.Length - 1];
+                // An empty path leaves no components, and so no group name.
+                return components.Length == 0 ? "" : components[components.Length - 1];
             }
         }
 
@@ -362,9 +362,8 @@ namespace NGSolutionGlobals
                     }
                     else 
                     {
-                        // When key "999" already exists, the raw pattern is stored without
-                        // anchors.
-                        _ParaValues[999.ToString()].Value = value;
+                        // When key "999" already exists, its pattern is replaced, anchored too.
+                        _ParaValues[999.ToString()].Value = pv.Value;
                     }
                 }
             }

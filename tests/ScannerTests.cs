@@ -180,14 +180,15 @@ namespace NGSolutionGlobals.Tests
             Parameter parameter = new Parameter();
             parameter.AbsolutePath = @"Barcodes\\UPC\\UPC-A";
             Assert.Equal(new[] { "", "Barcodes", "UPC", "UPC-A" }, new[] { 0, 1, 2, 5 }.Select(parameter.GetParentGroupName));
+            Assert.Equal("", new Parameter().GetParentGroupName(1));
 
             parameter.RegExValidatorString = "Not Found";
             Assert.Empty(parameter.ParaValues);
             parameter.RegExValidatorString = "[0-9]+";
             Assert.Equal("^[0-9]+$", parameter.ParaValues["999"].Value);
-            // A second pattern replaces the first as given.
+            // A second pattern replaces the first, anchored too.
             parameter.RegExValidatorString = "[A-Z]";
-            Assert.Equal("[A-Z]", parameter.ParaValues["999"].Value);
+            Assert.Equal("^[A-Z]$", parameter.ParaValues["999"].Value);
         }
     }
 }

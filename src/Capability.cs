@@ -396,84 +396,86 @@ namespace NGSolutionGlobals
         /// </summary>
         public Dictionary<GlobalEnumerations.NGScannerCapabilities, CapabilityCategory> ReadScandef(string scannerdefpath)
         {
-            System.IO.StreamReader reader = new System.IO.StreamReader(scannerdefpath);
-            XmlTextReader xmlreader = new XmlTextReader(reader);
-            // A null resolver stops the reader from fetching external DTDs or entities named in
-            // the file.
-            xmlreader.XmlResolver = null;
-            bool ret;
-            Dictionary<GlobalEnumerations.NGScannerCapabilities, CapabilityCategory> capabilitydictionary = new Dictionary<GlobalEnumerations.NGScannerCapabilities, CapabilityCategory>();
-            string nodename;
-            CapabilityCategory capabilityCategory;
-            XmlReader subtreereader;
-            XmlReader categoryreader;
-            do
+            using (System.IO.StreamReader reader = new System.IO.StreamReader(scannerdefpath))
+            using (XmlTextReader xmlreader = new XmlTextReader(reader))
             {
-                // Read is called before the node type is checked, so the last test runs on the
-                // node the reader ends on, which is no element once the end is reached.
-                ret = xmlreader.Read();
-                if (xmlreader.NodeType == XmlNodeType.Element)
+                // A null resolver stops the reader from fetching external DTDs or entities named in
+                // the file.
+                xmlreader.XmlResolver = null;
+                bool ret;
+                Dictionary<GlobalEnumerations.NGScannerCapabilities, CapabilityCategory> capabilitydictionary = new Dictionary<GlobalEnumerations.NGScannerCapabilities, CapabilityCategory>();
+                string nodename;
+                CapabilityCategory capabilityCategory;
+                XmlReader subtreereader;
+                XmlReader categoryreader;
+                do
                 {
-                    nodename = xmlreader.Name;
-                    switch (nodename)
+                    // Read is called before the node type is checked, so the last test runs on the
+                    // node the reader ends on, which is no element once the end is reached.
+                    ret = xmlreader.Read();
+                    if (xmlreader.NodeType == XmlNodeType.Element)
                     {
-                        case "capabilities":
-                            // ReadSubtree confines the nested loop to the children of
-                            // "capabilities"; when that reader closes, the outer reader sits on
-                            // the end tag.
-                            subtreereader = xmlreader.ReadSubtree();
-                            while (subtreereader.Read())
-                            {
-                                if (subtreereader.NodeType == XmlNodeType.Element)
+                        nodename = xmlreader.Name;
+                        switch (nodename)
+                        {
+                            case "capabilities":
+                                // ReadSubtree confines the nested loop to the children of
+                                // "capabilities"; when that reader closes, the outer reader sits on
+                                // the end tag.
+                                subtreereader = xmlreader.ReadSubtree();
+                                while (subtreereader.Read())
                                 {
-                                    nodename = subtreereader.Name;
-                                    switch (nodename)
+                                    if (subtreereader.NodeType == XmlNodeType.Element)
                                     {
-                                        case "cap-programming":
-                                            // Each category gets its own subtree reader, so a
-                                            // helper that reads to the end cannot go past its
-                                            // category's end tag.
-                                            categoryreader = subtreereader.ReadSubtree();
-                                            capabilityCategory = new CapabilityCategory("cap-programming");
-                                            ReadProtocol(categoryreader, capabilityCategory);
-                                            capabilitydictionary.Add(GlobalEnumerations.NGScannerCapabilities.CAP_PROGRAMMING, capabilityCategory);
-                                            break;
-                                        case "cap-barcode-decoding":
-                                            categoryreader = subtreereader.ReadSubtree();
-                                            capabilityCategory = new CapabilityCategory("cap-barcode-decoding");
-                                            ReadCapability(categoryreader, capabilityCategory);
-                                            capabilitydictionary.Add(GlobalEnumerations.NGScannerCapabilities.CAP_BARCODE_DECODING, capabilityCategory);
-                                            break;
-                                        case "cap-formatting":
-                                            categoryreader = subtreereader.ReadSubtree();
-                                            capabilityCategory = new CapabilityCategory("cap-formatting");
-                                            ReadCapability(categoryreader, capabilityCategory);
-                                            capabilitydictionary.Add(GlobalEnumerations.NGScannerCapabilities.CAP_FORMATING, capabilityCategory);
-                                            break;
-                                        case "cap-imaging":
-                                            categoryreader = subtreereader.ReadSubtree();
-                                            capabilityCategory = new CapabilityCategory("cap-imaging");
-                                            ReadCapability(categoryreader, capabilityCategory);
-                                            capabilitydictionary.Add(GlobalEnumerations.NGScannerCapabilities.CAP_IMAGERING, capabilityCategory);
-                                            break;
-                                        case "cap-statistics":
-                                            categoryreader = subtreereader.ReadSubtree();
-                                            capabilityCategory = new CapabilityCategory("cap-statistics");
-                                            ReadCapability(categoryreader, capabilityCategory);
-                                            capabilitydictionary.Add(GlobalEnumerations.NGScannerCapabilities.CAP_STATISTICS, capabilityCategory);
-                                            break;
+                                        nodename = subtreereader.Name;
+                                        switch (nodename)
+                                        {
+                                            case "cap-programming":
+                                                // Each category gets its own subtree reader, so a
+                                                // helper that reads to the end cannot go past its
+                                                // category's end tag.
+                                                categoryreader = subtreereader.ReadSubtree();
+                                                capabilityCategory = new CapabilityCategory("cap-programming");
+                                                ReadProtocol(categoryreader, capabilityCategory);
+                                                capabilitydictionary.Add(GlobalEnumerations.NGScannerCapabilities.CAP_PROGRAMMING, capabilityCategory);
+                                                break;
+                                            case "cap-barcode-decoding":
+                                                categoryreader = subtreereader.ReadSubtree();
+                                                capabilityCategory = new CapabilityCategory("cap-barcode-decoding");
+                                                ReadCapability(categoryreader, capabilityCategory);
+                                                capabilitydictionary.Add(GlobalEnumerations.NGScannerCapabilities.CAP_BARCODE_DECODING, capabilityCategory);
+                                                break;
+                                            case "cap-formatting":
+                                                categoryreader = subtreereader.ReadSubtree();
+                                                capabilityCategory = new CapabilityCategory("cap-formatting");
+                                                ReadCapability(categoryreader, capabilityCategory);
+                                                capabilitydictionary.Add(GlobalEnumerations.NGScannerCapabilities.CAP_FORMATING, capabilityCategory);
+                                                break;
+                                            case "cap-imaging":
+                                                categoryreader = subtreereader.ReadSubtree();
+                                                capabilityCategory = new CapabilityCategory("cap-imaging");
+                                                ReadCapability(categoryreader, capabilityCategory);
+                                                capabilitydictionary.Add(GlobalEnumerations.NGScannerCapabilities.CAP_IMAGERING, capabilityCategory);
+                                                break;
+                                            case "cap-statistics":
+                                                categoryreader = subtreereader.ReadSubtree();
+                                                capabilityCategory = new CapabilityCategory("cap-statistics");
+                                                ReadCapability(categoryreader, capabilityCategory);
+                                                capabilitydictionary.Add(GlobalEnumerations.NGScannerCapabilities.CAP_STATISTICS, capabilityCategory);
+                                                break;
+                                        }
                                     }
                                 }
-                            }
-                            // Returns after the first "capabilities" element, so any later ones in
-                            // the file are ignored.
-                            return capabilitydictionary;
+                                // Returns after the first "capabilities" element, so any later ones in
+                                // the file are ignored.
+                                return capabilitydictionary;
 
+                        }
                     }
                 }
+                while (ret);
+                return capabilitydictionary;
             }
-            while (ret);
-            return capabilitydictionary;
         }
 
 		/// <summary>

@@ -58,6 +58,13 @@ namespace NGSolutionGlobals.Tests
             Capability jpeg = imaging.Capabilities.Cast<Capability>().Single();
             Assert.Equal(("IMG-JPEG", "JPEG images"), (jpeg.ID, jpeg.Title));
             Assert.Equal("1280", jpeg.Attributes.Cast<Attribute>().Single().Value);
+
+            // The file is closed once read, so it can be opened for this process alone.
+            string copy = Path.GetTempFileName();
+            File.Copy(DataFile("ScannerDefinition.xml"), copy, true);
+            new CapabilityList().ReadScandef(copy);
+            File.Open(copy, FileMode.Open, FileAccess.Read, FileShare.None).Dispose();
+            File.Delete(copy);
         }
     }
 }

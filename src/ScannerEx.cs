@@ -643,8 +643,9 @@ namespace NGSolutionGlobals
         #region Methods
         public void StartRebootTimer()
         {
-            // Each call creates a new timer and assigns it to the field. StopRebootTimer disposes
-            // only the timer held there.
+            // Each call first disposes a running timer, then creates a new one and assigns it to
+            // the field, so only one timer runs.
+            StopRebootTimer();
             _RebootTimer = new System.Timers.Timer(REBOOT_TIMEOUT);
             _RebootTimer.Elapsed += new System.Timers.ElapsedEventHandler(_RebootTimer_Elapsed);
             _RebootTimer.Enabled = true;
@@ -679,6 +680,7 @@ namespace NGSolutionGlobals
 
         public void StartResetToDefaultTimer()
         {
+            StopResetToDefaultTimer();
             _DelayTimer = new System.Timers.Timer(RESETDELAY_TIMEOUT);
             // The hash is stored so that a later DelayTimeout can be matched to the timer that was
             // running when the reset began.
@@ -732,7 +734,8 @@ namespace NGSolutionGlobals
         public void StartConfigureAsyncTimer()
         {
             // Fires once after 50 ms. The handler stops it, but it stays allocated until
-            // StopConfigureAsyncTimer is called.
+            // StopConfigureAsyncTimer, or the next start, is called.
+            StopConfigureAsyncTimer();
             _ConfigureAsyncTimer = new System.Timers.Timer(50);
             _ConfigureAsyncTimer.Elapsed += new System.Timers.ElapsedEventHandler(_ConfigureAsyncTimer_Elapsed);
             _ConfigureAsyncTimer.Enabled = true;
@@ -767,8 +770,9 @@ namespace NGSolutionGlobals
         /// </summary>
         public void StartFirmwareUpdateAsyncTimer()
         {
-            // Fires once after 50 ms. The handler stops it, but StopFirmwareUpdateAsyncTimer must
-            // still be called to release it.
+            // Fires once after 50 ms. The handler stops it, but StopFirmwareUpdateAsyncTimer, or
+            // the next start, must still be called to release it.
+            StopFirmwareUpdateAsyncTimer();
             _FirmwareUpdateAsyncTimer = new System.Timers.Timer(50);
             _FirmwareUpdateAsyncTimer.Elapsed += new System.Timers.ElapsedEventHandler(_FirmwareUpdateAsyncTimer_Elapsed);
             _FirmwareUpdateAsyncTimer.Enabled = true;

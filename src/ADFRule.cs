@@ -155,9 +155,9 @@ namespace NGSolutionGlobals
 
         private GlobalEnumerations.ADFReturnCodes exceedActionMemory(double memoryRequired)
         {
-            // Uses >=, so an action may not bring usage up to exactly the per-rule limit. Example:
-            // limit 50, used 46, a 4-unit action is refused.
-            if (this.ActionMemoryUtilized + memoryRequired >= this.ActionMemory)
+            // An action may bring usage up to exactly the per-rule limit. Example: limit 50, used
+            // 46, a 4-unit action is accepted and a 5-unit one refused.
+            if (this.ActionMemoryUtilized + memoryRequired > this.ActionMemory)
             {
                 return (GlobalEnumerations.ADFReturnCodes.ACTION_MEMORY_EXCEED);
             }
@@ -648,9 +648,10 @@ namespace NGSolutionGlobals
             else
             {
                 // The existing list is refilled rather than replaced, so others holding it see the
-                // change.
+                // change. The new barcodes are copied first, as BarcodeList may be that list.
+                ADFBarcode[] barcodes = BarcodeList.ToArray();
                 this._SelectedBarcodes.Clear();
-                foreach (ADFBarcode temp in BarcodeList)
+                foreach (ADFBarcode temp in barcodes)
                 {
                     this._SelectedBarcodes.Add(temp);
                 }
@@ -773,6 +774,7 @@ namespace NGSolutionGlobals
             // because calling function has a handle on original object.
             clone._ActionMemoryUtilized = this._ActionMemoryUtilized;
             clone._ActionMemoryUtilizedPercentage = this._ActionMemoryUtilizedPercentage;
+            clone._RuleMemoryUtilized = this._RuleMemoryUtilized;
             clone._BarcodeLength = this._BarcodeLength;
             clone._CodeLengthCondition = this._CodeLengthCondition;
             clone._CodeLengthSelection = this._CodeLengthSelection;

@@ -87,10 +87,11 @@ namespace NGSolutionGlobals.Tests
             data.TotalADFMemory = 100;
             Assert.Equal(Codes.SUCCESS, rule.AddAction(Entry(data, Big)));
             Assert.Equal(Codes.ACTION_MEMORY_EXCEED, rule.AddAction(Entry(data, Enum)));
-            // 9 used + 1 reaches the per-rule limit exactly, which is refused too.
-            Assert.Equal(Codes.ACTION_MEMORY_EXCEED, rule.InsertAction(0, Entry(data, Start)));
+            // 9 used + 1 reaches the per-rule limit exactly, which is allowed.
+            Assert.Equal(Codes.SUCCESS, rule.InsertAction(0, Entry(data, Start)));
             Assert.Equal(Codes.ACTION_MEMORY_EXCEED, rule.EditAction(0, Entry(data, Big)));
-            Assert.Equal(9, rule.ActionMemoryUtilized);
+            Assert.Equal(10, rule.ActionMemoryUtilized);
+            Assert.Equal(Codes.SUCCESS, rule.RemoveAction(0));
 
             ADFAction unknown = new ADFAction(99, "NONE", 1);
             Assert.Equal(Codes.UNKNOWN_ERROR, rule.EditAction(0, unknown));
@@ -119,6 +120,9 @@ namespace NGSolutionGlobals.Tests
             List<ADFBarcode> barcodes = data.BarcodeTypes.Values.ToList();
             Assert.Equal(Codes.SUCCESS, rule.SetSelectedBarcodes(barcodes));
             Assert.Equal(7.5, rule.CriteriaMemoryUtilized);
+            // The rule's own list given back keeps its barcodes.
+            Assert.Equal(Codes.SUCCESS, rule.SetSelectedBarcodes(rule.SelectedBarcodes));
+            Assert.Equal(2, rule.SelectedBarcodes.Count);
             rule.CodeLengthSelection = 1;
             rule.BarcodeLength = 12;
             Assert.Equal(9, rule.CriteriaMemoryUtilized);

@@ -144,14 +144,14 @@ namespace NGSolutionGlobals
             {
                 if (!object.ReferenceEquals(preRule, r))
                 {
-                    // The date/time is compared only while the EventOnDateTime flags match, so two
-                    // rules with the flag off but different times still count as different.
+                    // The date/time is compared only while both rules have EventOnDateTime on, so
+                    // two rules with the flag off but different times still count as the same.
                     if (
                         preRule.EventOnPackageDownload != r.EventOnPackageDownload ||
                         preRule.EventOnScannerConnect != r.EventOnScannerConnect ||
                         preRule.EventOnServiceStart != r.EventOnServiceStart ||
                         preRule.EventOnDateTime != r.EventOnDateTime ||
-                        (preRule.EventOnDateTime == r.EventOnDateTime && preRule.OnDateTimeComplete != r.OnDateTimeComplete))
+                        (preRule.EventOnDateTime && preRule.OnDateTimeComplete != r.OnDateTimeComplete))
                     {
                         // A mismatch clears the cached IsGlobalTriggersSelected flag, but a match
                         // never sets it back to true; only its setter does that.

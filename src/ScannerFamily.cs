@@ -34,7 +34,8 @@ namespace NGSolutionGlobals
         /// </returns>
         public override int GetHashCode()
         {
-            return base.GetHashCode();
+            // Equal families have equal names, so the name gives the hash.
+            return (_Name == null) ? 0 : _Name.GetHashCode();
         }
         #endregion
 

@@ -40,9 +40,8 @@ namespace NGSolutionGlobals
         /// <returns> A hash code for the current . </returns>
         public override int GetHashCode()
         {
-            // The hash uses the name with case kept, while Equals ignores case. Names differing
-            // only in case can give different hashes.
-            return _Name.GetHashCode();
+            // The hash ignores the name's case, as Equals does.
+            return StringComparer.CurrentCultureIgnoreCase.GetHashCode(_Name);
         }
         #endregion
 

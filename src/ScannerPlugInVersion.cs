@@ -321,6 +321,15 @@ namespace NGSolutionGlobals
 
         }
 
+        /// <summary>
+        /// Built from what Equals compares, so equal versions give the same hash.
+        /// </summary>
+        public override int GetHashCode()
+        {
+            return StringComparer.CurrentCultureIgnoreCase.GetHashCode(this.Name ?? "") ^
+                StringComparer.CurrentCultureIgnoreCase.GetHashCode(this.Family ?? "") ^ _Revision ^ (int)this.Type;
+        }
+
         private long _Size;
         public long Size
         {
@@ -872,7 +881,8 @@ namespace NGSolutionGlobals
         }
 
         /// <summary>
-        /// A null left side equals only null; otherwise CompareTo is called on the left operand.
+        /// A null left side equals only null and is less than any version; otherwise CompareTo is
+        /// called on the left operand.
         /// </summary>
         public static bool operator ==(ScannerPlugInVersion leftSPV, ScannerPlugInVersion rightSPV)
         {
@@ -888,18 +898,26 @@ namespace NGSolutionGlobals
         }
         public static bool operator <(ScannerPlugInVersion leftSPV, ScannerPlugInVersion rightSPV)
         {
+            if (object.ReferenceEquals(leftSPV, null))
+                return !object.ReferenceEquals(rightSPV, null);
             return leftSPV.CompareTo(rightSPV) < 0;
         }
         public static bool operator >(ScannerPlugInVersion leftSPV, ScannerPlugInVersion rightSPV)
         {
+            if (object.ReferenceEquals(leftSPV, null))
+                return false;
             return leftSPV.CompareTo(rightSPV) > 0;
         }
         public static bool operator <=(ScannerPlugInVersion leftSPV, ScannerPlugInVersion rightSPV)
         {
+            if (object.ReferenceEquals(leftSPV, null))
+                return true;
             return leftSPV.CompareTo(rightSPV) <= 0;
         }
         public static bool operator >=(ScannerPlugInVersion leftSPV, ScannerPlugInVersion rightSPV)
         {
+            if (object.ReferenceEquals(leftSPV, null))
+                return object.ReferenceEquals(rightSPV, null);
             return leftSPV.CompareTo(rightSPV) >= 0;
         }
     }

@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using NGSolutionGlobals;
@@ -49,6 +50,9 @@ namespace NGSolutionGlobals.Tests
             Assert.True(Version("DS1", Types.STANDARD, "8") > version);
             Assert.True(Version("DS1", Types.CUSTOM, "1") > version);
             Assert.True(Version("DS2", Types.STANDARD, "1") > version);
+            Assert.Single(new HashSet<ScannerPlugInVersion> { version, otherBuild });
+            ScannerPlugInVersion none = null;
+            Assert.True(none < version && !(none > version));
         }
 
         [Fact]
@@ -86,6 +90,8 @@ namespace NGSolutionGlobals.Tests
 
             Assert.Equal(new[] { "DS1", "DS2" }, family.ScannerPlugInList.Select(p => p.Name));
             Assert.Equal(2, family.ScannerPlugInList[0].ScannerPlugInVersionList.Count);
+            Assert.Single(new HashSet<ScannerPlugIn> { new ScannerPlugIn("FAM", "DS1"), new ScannerPlugIn("fam", "ds1") });
+            Assert.Single(new HashSet<ScannerFamily> { family, new ScannerFamily("FAM") });
         }
 
         [Fact]

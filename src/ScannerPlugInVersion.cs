@@ -266,10 +266,9 @@ namespace NGSolutionGlobals
                             catch (Exception)
                             {
                                 // A failed lookup (for example no CAP_PROGRAMMING entry) caches
-                                // AUTO while this call returns NO_FIRMWARE; later reads return
-                                // AUTO.
+                                // and returns AUTO.
                                 this._FirmwareDownloadCapability = GlobalEnumerations.FirmwareDownloadCapabilities.AUTO;
-                                return GlobalEnumerations.FirmwareDownloadCapabilities.NO_FIRMWARE;
+                                return GlobalEnumerations.FirmwareDownloadCapabilities.AUTO;
                             }
 
                         }

@@ -50,9 +50,9 @@ namespace NGSolutionGlobals
             {
                 foreach (ADFAction action in this.GlobalData.ActionLibrary.ActionListUngrouped)
                 {
-                    // Action value 224 is the one added as the starting action; if the library
+                    // The default action is the one added as the starting action; if the library
                     // lacks it the rule starts empty.
-                    if (action.ADFValue == 224)
+                    if (action.ADFValue == GlobalConstants.ADF_ACTION_DEFAULT)
                     {
                         AddAction(action.Clone());
                         break;

@@ -549,7 +549,7 @@ namespace NGSolutionGlobals
                 }
 
                 // Row ID is used to config "line art" to visually connect scanners to their parent adapter
-                Scanner.RowID = 100 + OnlineScannerList.Count ;
+                Scanner.RowID = GlobalConstants.SCANNERLIST_ROWTABSTART + OnlineScannerList.Count ;
 
                 // Define any secondary status messages/UI you want to display and assign to the model obejct
                 tempScanner.ActionCompletePercentage = 0;
@@ -568,7 +568,7 @@ namespace NGSolutionGlobals
                 }
                 tempScanner.IsRebooting = false; // Default
 
-                tempScanner.RowID = 100 + OnlineScannerList.Count ;
+                tempScanner.RowID = GlobalConstants.SCANNERLIST_ROWTABSTART + OnlineScannerList.Count ;
 
                 if (this._HotSwap)
                 {

@@ -109,12 +109,12 @@ namespace NGSolutionGlobals
                     if (Scanner.SerialNumber.Trim() == OnlineStatsScannerList[i].SerialNumber.Trim() &&
                         Scanner.Model.Trim() == OnlineStatsScannerList[i].Model.Trim())
                     {
-                        // A rebooting row keeps its current message. With BluetoothState 1, a
-                        // message containing "COMPLETE" is also kept, so a finished action's
-                        // result stays visible.
+                        // A rebooting row keeps its current message. With a connected Bluetooth
+                        // state, a message containing "COMPLETE" is also kept, so a finished
+                        // action's result stays visible.
                         if (!OnlineStatsScannerList[i].IsRebooting)
                         {
-                            if (Scanner.BluetoothState == 1)
+                            if (Scanner.BluetoothState == (int)NGVendor.GlobalEnumerations.BluetoothState.CONNECTED)
                             {
                                 if (!OnlineStatsScannerList[i].ActionMessage.ToUpper().Contains("COMPLETE"))
                                 {
@@ -132,8 +132,8 @@ namespace NGSolutionGlobals
                         return;
                     }
                 }
-                    // Row IDs start at 100, so the third scanner added gets 102.
-                    Scanner.RowID = 100 + OnlineStatsScannerList.Count;
+                    // Row IDs start at SCANNERLIST_ROWTABSTART (100), so the third scanner added gets 102.
+                    Scanner.RowID = GlobalConstants.SCANNERLIST_ROWTABSTART + OnlineStatsScannerList.Count;
                     tempScanner.ActionCompletePercentage = 0;
                     tempScanner.Scanner = Scanner;
                     tempScanner.ActionMessage = "Available";
@@ -149,7 +149,7 @@ namespace NGSolutionGlobals
                         tempScanner.Host = Scanner.HostIPAddress.ToString();
                     }
                     tempScanner.IsRebooting = false;
-                    tempScanner.RowID = 100 + OnlineStatsScannerList.Count;
+                    tempScanner.RowID = GlobalConstants.SCANNERLIST_ROWTABSTART + OnlineStatsScannerList.Count;
                     if (this._HotSwap)
                     {
                         tempScanner.IsHotSwapped = true;

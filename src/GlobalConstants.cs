@@ -302,7 +302,7 @@ namespace NGSolutionGlobals
         #region Mapping Constants
 
         /// <summary>
-        /// Equal to the RowID base that FindMultipleScannerData uses for online scanners.
+        /// The RowID base that the found-scanner lists give their online scanners.
         /// </summary>
         public const int SCANNERLIST_ROWTABSTART = 100;
 

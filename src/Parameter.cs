@@ -351,19 +351,20 @@ namespace NGSolutionGlobals
             {
                 _RegExValidatorString = value;
                 // "" and "Not Found" leave the pattern stored but add no entry. Otherwise it is
-                // anchored, so "[0-9]+" becomes "^[0-9]+$", and stored under key "999".
+                // anchored, so "[0-9]+" becomes "^[0-9]+$", and stored under the validation entry
+                // key "999".
                 if (value != "" && value != "Not Found")
                 {
                     ParameterValue pv = new ParameterValue();
                     pv.Value = (value.StartsWith("^") ? "" : "^") + value + (value.EndsWith("$") ? "" : "$");
-                    if (!_ParaValues.ContainsKey(999.ToString()))
+                    if (!_ParaValues.ContainsKey(GlobalConstants.NGVALIDATIONENTRY.ToString()))
                     {
-                        _ParaValues.Add(999.ToString(), pv);
+                        _ParaValues.Add(GlobalConstants.NGVALIDATIONENTRY.ToString(), pv);
                     }
                     else 
                     {
                         // When key "999" already exists, its pattern is replaced, anchored too.
-                        _ParaValues[999.ToString()].Value = pv.Value;
+                        _ParaValues[GlobalConstants.NGVALIDATIONENTRY.ToString()].Value = pv.Value;
                     }
                 }
             }

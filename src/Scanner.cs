@@ -148,16 +148,18 @@ namespace NGSolutionGlobals
             // An ADF setting change clears every ADF rule and returns parameter 392, the ADF
             // command keys, and prefix and suffixes to their defaults. Each key is checked first
             // because models differ in which parameters they carry.
-            if (this.RawParameterDictionary.ContainsKey("392"))
+            if (this.RawParameterDictionary.ContainsKey(GlobalConstants.ADF_BUFFER_PARAMETER_ID))
             {
-                // The trailing space in "0x00 " is part of the value as stored.
-                RawParameterDictionary["392"].SetCurrentValue("0x00 ");
+                RawParameterDictionary[GlobalConstants.ADF_BUFFER_PARAMETER_ID].SetCurrentValue(GlobalConstants.ADF_EMPTY_BUFFER);
             }
 
             this.ADFParameterCat.ClearADFRules();
 
             // reset all ADF Command
-            string[] keys = { "99", "105", "98", "104", "100", "106", "235" };
+            string[] keys = { GlobalConstants.ADF_PREFIX_KEYCAT_PARAMETER_ID, GlobalConstants.ADF_PREFIX_KEYCODE_PARAMETER_ID,
+                GlobalConstants.ADF_SUFFIX1_KEYCAT_PARAMETER_ID, GlobalConstants.ADF_SUFFIX1_KEYCODE_PARAMETER_ID,
+                GlobalConstants.ADF_SUFFIX2_KEYCAT_PARAMETER_ID, GlobalConstants.ADF_SUFFIX2_KEYCODE_PARAMETER_ID,
+                GlobalConstants.ADF_DATA_FORMAT_PARAMETER_ID };
             foreach (string key in keys)
             {
                 if (RawParameterDictionary.ContainsKey(key))
@@ -360,12 +362,12 @@ namespace NGSolutionGlobals
             {
                 _ConfigName = value;
 
-                if (RawParameterDictionary.ContainsKey("616"))
+                if (RawParameterDictionary.ContainsKey(GlobalConstants.CONFIG_NAME_PARAMETER_ID))
                 {
                     // Parameter 616 receives the name padded to 16 characters plus a trailing
                     // quote. "Shop" gives "Shop" followed by 12 spaces and then "'". Names longer
                     // than 16 are not truncated. Setting null throws here when 616 exists.
-                    RawParameterDictionary["616"].CurrentValue.Value = ConfigName.PadRight(16, ' ') + '\'';
+                    RawParameterDictionary[GlobalConstants.CONFIG_NAME_PARAMETER_ID].CurrentValue.Value = ConfigName.PadRight(16, ' ') + '\'';
                 }
             }
         }
@@ -387,7 +389,7 @@ namespace NGSolutionGlobals
                 // When parameter 383 exists, the cable name is mapped back to its host-type key.
                 // The first key whose mapped value equals the name is written. A name with no
                 // mapping resets 383 to its default. The name itself is stored in every case.
-                if (RawParameterDictionary.ContainsKey("383"))//for QT25/28 FMM6, no 383 for USB default cable
+                if (RawParameterDictionary.ContainsKey(GlobalConstants.HOSTTYPE_PARAMETER_ID))//for QT25/28 FMM6, no 383 for USB default cable
                 {
                     Dictionary<int, string> HostType_Value_Mapping = GlobalEnumerations.HostTypeMapping();//for change cable combo in toolbar
                     if(HostType_Value_Mapping.ContainsValue(value))
@@ -396,14 +398,14 @@ namespace NGSolutionGlobals
                         {
                             if(HostType_Value_Mapping[key] == value)
                             {
-                                RawParameterDictionary["383"].CurrentValue.Value = key.ToString();
+                                RawParameterDictionary[GlobalConstants.HOSTTYPE_PARAMETER_ID].CurrentValue.Value = key.ToString();
                                 break;
                             }
                         }
                     }
                     else//for change cable to not support USB cable: RSM=>RS232
                     {
-                        RawParameterDictionary["383"].CurrentValue.Value = RawParameterDictionary["383"].DefaultValue.Value;
+                        RawParameterDictionary[GlobalConstants.HOSTTYPE_PARAMETER_ID].CurrentValue.Value = RawParameterDictionary[GlobalConstants.HOSTTYPE_PARAMETER_ID].DefaultValue.Value;
                     }
                 }
                 _RebootDefaultCable = value; 
@@ -421,7 +423,7 @@ namespace NGSolutionGlobals
 
         public bool IsSuffixPrefixSupported
         {
-            get { return RawParameterDictionary.ContainsKey("235"); }
+            get { return RawParameterDictionary.ContainsKey(GlobalConstants.ADF_DATA_FORMAT_PARAMETER_ID); }
         }
 
         /// <summary>
@@ -698,7 +700,7 @@ namespace NGSolutionGlobals
         {
             get
             {
-                return this.RawParameterDictionary.ContainsKey("236");
+                return this.RawParameterDictionary.ContainsKey(GlobalConstants.PARAMETER_SCANNING_ALLOWED);
             }
         }
 

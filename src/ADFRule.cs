@@ -92,7 +92,6 @@ namespace NGSolutionGlobals
             // The replacement is stored as given, not cloned, unlike AddAction and InsertAction.
             this._ADFActions[Index] = UpdatedRule;
             this.ActionMemoryUtilized = this.ActionMemoryUtilized + temp;
-            tempAction = null;
             return (GlobalEnumerations.ADFReturnCodes.SUCCESS);
         }
 
@@ -263,9 +262,9 @@ namespace NGSolutionGlobals
             }
 
             // Too-long strings are cut to the maximum length instead of being rejected.
-            if (MatchString.ToString().Length > this._Globaldata.StringToMatchMaxLen)
+            if (MatchString.Length > this._Globaldata.StringToMatchMaxLen)
             {
-                MatchString = MatchString.ToString().Substring(0, this._Globaldata.StringToMatchMaxLen);
+                MatchString = MatchString.Substring(0, this._Globaldata.StringToMatchMaxLen);
             }
 
             //New string is nothing, so just remove amnount of old string * 1.

@@ -36,7 +36,6 @@ namespace NGSolutionGlobals
                 ADFRule ruleTemp = this._Rules[FirstRuleIndex];
                 this._Rules[FirstRuleIndex] = this._Rules[SecondRuleIndex];
                 this._Rules[SecondRuleIndex] = ruleTemp;
-                ruleTemp = null;
                 return (true);
             }
             return (false);
@@ -193,7 +192,6 @@ namespace NGSolutionGlobals
                     if (found == true && tempAction != null)
                     {
                         newRule.AddAction(tempAction);
-                        tempAction = null;
                     }
                     else
                     {

@@ -724,7 +724,6 @@ namespace NGSolutionGlobals
         {
             List<CascadedModel> parents = new List<CascadedModel>();
             List<CascadedModel> allModel = new List<CascadedModel>();
-            ObservableCollection<RSMScale> ScaleListL = new ObservableCollection<RSMScale>();
             ObservableCollection<ScannerEx> NotAddedList = new ObservableCollection<ScannerEx>();
             // The copy it returns is thrown away, so ScaleList has no effect on the tree.
             CreateLocalScaleList(ScaleList);

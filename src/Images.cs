@@ -60,7 +60,6 @@ namespace NGSolutionGlobals
                     // GetImage falls back to the "GENERIC" scanner picture, so this key must
                     // always be present.
                     _ImageLibrary[NGImageType.SCANNER].Add("GENERIC", bitmapImage); 
-                    bitmapImage = null;
                 }
                 catch (Exception ex)
                 {
@@ -79,7 +78,6 @@ namespace NGSolutionGlobals
                     // Scale pictures share the SCANNER table under "GENERIC_SCALE", which is where
                     // GetImage looks for SCALE requests.
                     _ImageLibrary[NGImageType.SCANNER].Add("GENERIC_SCALE", bitmapImage);
-                    bitmapImage = null;
                 }
                 catch (Exception ex)
                 {
@@ -98,7 +96,6 @@ namespace NGSolutionGlobals
                     // The cable fallback lives in the GROUP table under "GENERIC", the same key
                     // name as the scanner fallback but in a different table.
                     _ImageLibrary[NGImageType.GROUP].Add("GENERIC", bitmapImage); 
-                    bitmapImage = null;
                 }
                 catch (Exception ex)
                 {
@@ -117,7 +114,6 @@ namespace NGSolutionGlobals
                     // "SPCI" is the barcode fallback that GetImage returns for unknown barcode
                     // keys.
                     _ImageLibrary[NGImageType.BARCODE].Add("SPCI", bitmapImage); 
-                    bitmapImage = null;
                 }
                 catch (Exception ex)
                 {
@@ -149,7 +145,7 @@ namespace NGSolutionGlobals
         public static void RefreshImageDictionary()
         {
             string dir;
-            BitmapImage img = new BitmapImage();
+            BitmapImage img;
             if (Directory.Exists(PluginPath))
             {
                 for (int i = 0, mLen = Directory.GetDirectories(PluginPath).Length; i < mLen; ++i)
@@ -184,7 +180,6 @@ namespace NGSolutionGlobals
                                     img.UriSource = new Uri(file, UriKind.Absolute);
                                     img.EndInit();
                                     _ImageLibrary[NGImageType.SCANNER].Add(dir, img);
-                                    img = null;
                                 }              
                                 // Each scanner folder name, such as "DS4308" under a vendor
                                 // folder, is also stored as a key that maps to its first png.
@@ -203,7 +198,6 @@ namespace NGSolutionGlobals
                                 img.UriSource = new Uri(file, UriKind.Absolute);
                                 img.EndInit();
                                 _ImageLibrary[NGImageType.SCANNER].Add(dir, img);
-                                img = null;                               
                             }
                         }
                     }
@@ -229,7 +223,6 @@ namespace NGSolutionGlobals
                     img.UriSource = new Uri(file, UriKind.Absolute);
                     img.EndInit();
                     _ImageLibrary[NGImageType.GROUP].Add(dir, img);
-                    img = null;
                 }
             }
 
@@ -253,7 +246,6 @@ namespace NGSolutionGlobals
                     img.UriSource = new Uri(file, UriKind.Absolute);
                     img.EndInit();
                     _ImageLibrary[NGImageType.BARCODE].Add(dir, img);
-                    img = null;
                 }
             }
         }

@@ -117,8 +117,7 @@ namespace NGSolutionGlobals
         {
             string osType = GlobalUtilities.Is64BitOperatingSystem() ? "x64" : "x86";
             // The match uses Contains, so a value such as "Common,x64" matches both sets.
-            List<ApplicationUpdate> filteredList = FileUpdates.FindAll(s => s.FileType.Contains("Common") || s.FileType.Contains(osType));
-            FileUpdates = filteredList;
+            FileUpdates = FileUpdates.FindAll(s => s.FileType.Contains("Common") || s.FileType.Contains(osType));
         }
 
         /// <summary>

@@ -25,15 +25,12 @@ namespace NGSolutionGlobals
         {
             List<OfflineCascadedModel> cascadedList =
                 new List<OfflineCascadedModel>();
-            // tempList gets the same nodes as cascadedList but is never returned.
-            List<OfflineCascadedModel> tempList =
-                new List<OfflineCascadedModel>();
-            // add items in the list to templsts
+            // add items in the list to cascadedList
             for (Int32 i = 0; i < List.Count; i++)
             {
                 OfflineCascadedModel temp = new OfflineCascadedModel();
                 temp.Item = List[i];
-                cascadedList.Add(temp); tempList.Add(temp);
+                cascadedList.Add(temp);
             }
             // An empty input collection gives an empty list, not null.
             return cascadedList;

@@ -39,16 +39,13 @@ namespace NGSolutionGlobals
                       node.Attributes["textid"].Value,
                       node.Attributes["name"].Value);
                 executionModes.Add(textValue);
-                textValue = null;
             }
             foreach (XmlNode node in dataDictionary.SelectNodes("//variables/variable[@name='LogMethod']/values/value"))
             {
-                var val = node.Attributes["text"].Value;
-                textValue = new ParameterValue(val,
+                textValue = new ParameterValue(node.Attributes["text"].Value,
                     node.Attributes["textid"].Value,
                     node.Attributes["name"].Value);
                 logMethods.Add(textValue);
-                textValue = null;
             }
             foreach (XmlNode node in dataDictionary.SelectNodes("//variables/variable[@name='BestManagementModeOrder']/values/value"))
             {
@@ -56,7 +53,6 @@ namespace NGSolutionGlobals
                       node.Attributes["textid"].Value,
                       node.Attributes["name"].Value);
                 bestManagementModeOrders.Add(textValue);
-                textValue = null;
             }
             foreach (XmlNode node in dataDictionary.SelectNodes("//variables/variable[@name='Recurrent']/values/value"))
             {
@@ -64,7 +60,6 @@ namespace NGSolutionGlobals
                       node.Attributes["textid"].Value,
                       node.Attributes["name"].Value);
                 recurrentIntervals.Add(textValue);
-                textValue = null;
             }
             foreach (XmlNode node in dataDictionary.SelectNodes("//variables/variable[@name='ManagementProtocol']/values/value"))
             {
@@ -72,7 +67,6 @@ namespace NGSolutionGlobals
                       node.Attributes["textid"].Value,
                       node.Attributes["name"].Value);
                 managementProtocols.Add(textValue);
-                textValue = null;
             }
             // Numbers that fail to parse become 0; a missing node or attribute throws before the
             // later fields are set.

@@ -92,8 +92,7 @@ namespace NGSolutionGlobals
             // called.
             for (int index = 0; index < _RawDataArray.Length; index++)
             {
-                var aChar = (char)_RawDataArray[index];
-                _BarCodeText = _BarCodeText + aChar.ToString();
+                _BarCodeText = _BarCodeText + (char)_RawDataArray[index];
             }
         }
 

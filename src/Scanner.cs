@@ -584,9 +584,8 @@ namespace NGSolutionGlobals
         public List<ProgrammingBarcodeType> SupportedProgrammingBarcodeTypes {
             get {
                 List<ProgrammingBarcodeType> PBCPList =new List<ProgrammingBarcodeType>();
-                foreach (object obj in Capabilities[GlobalEnumerations.NGScannerCapabilities.CAP_PROGRAMMING].Protocols)
+                foreach (Protocol p in Capabilities[GlobalEnumerations.NGScannerCapabilities.CAP_PROGRAMMING].Protocols)
                 {
-                    Protocol p = (Protocol)obj;
                     if (p.ID.StartsWith("PBC"))
                     {
                         ProgrammingBarcodeType model = new ProgrammingBarcodeType(p);
@@ -604,9 +603,8 @@ namespace NGSolutionGlobals
             get
             {
                 List<GlobalEnumerations.EConfigurationProtocols> ProtocolsList = new List<GlobalEnumerations.EConfigurationProtocols>();
-                foreach (object obj in Capabilities[GlobalEnumerations.NGScannerCapabilities.CAP_PROGRAMMING].Protocols)
+                foreach (Protocol p in Capabilities[GlobalEnumerations.NGScannerCapabilities.CAP_PROGRAMMING].Protocols)
                 {
-                    Protocol p = (Protocol)obj;
                     if (p.ID.StartsWith("PBC"))
                     {
                         continue;

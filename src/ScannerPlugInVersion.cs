@@ -119,9 +119,8 @@ namespace NGSolutionGlobals
                 int webCertCount = 0;
                 try
                 {
-                    foreach (var item in this.Capabilities[GlobalEnumerations.NGScannerCapabilities.CAP_PROGRAMMING].Protocols)
+                    foreach (Protocol prot in this.Capabilities[GlobalEnumerations.NGScannerCapabilities.CAP_PROGRAMMING].Protocols)
                     {
-                        Protocol prot = (Protocol)item;
                         if (prot.ID.StartsWith("XUA"))
                         {
                             foreach (Capability capability in prot.CapabilityList)
@@ -229,9 +228,8 @@ namespace NGSolutionGlobals
                         {
                             try
                             {
-                                foreach (var item in this.Capabilities[GlobalEnumerations.NGScannerCapabilities.CAP_PROGRAMMING].Protocols)
+                                foreach (Protocol prot in this.Capabilities[GlobalEnumerations.NGScannerCapabilities.CAP_PROGRAMMING].Protocols)
                                 {
-                                    Protocol prot = (Protocol)item;
                                     if (prot.ID.StartsWith("XUA"))
                                     {
 

@@ -225,8 +225,8 @@ namespace NGSolutionGlobals
         {
             // A blank rule shares this set's GlobalData, so it takes the same-profile path in
             // AddRule and only the memory check applies.
-            ADFRule _rule = new ADFRule(ref this._GlobalData);
-            return (AddRule(ref _rule));
+            ADFRule rule = new ADFRule(ref this._GlobalData);
+            return (AddRule(ref rule));
         }
 
 

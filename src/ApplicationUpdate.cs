@@ -169,7 +169,7 @@ namespace NGSolutionGlobals
         }
 
         //Get the file absolute path using base url and path.
-        private String getAbsolutePath(String uRIPrefix, String relativePath)
+        private String getAbsolutePath(String uriPrefix, String relativePath)
         {
             Uri absoluteUri;
             String fileName;
@@ -180,20 +180,20 @@ namespace NGSolutionGlobals
             fileName = relativePath.Trim().TrimStart(new char[] { '\\' }).TrimStart(new char[] { '/' });
 
             //Check for prefixes.
-            if (uRIPrefix.ToLower().Trim() == URL_PREFIX_APP_ROOT.ToLower())
+            if (uriPrefix.ToLower().Trim() == URL_PREFIX_APP_ROOT.ToLower())
             {
 
                 // The trailing separator makes Uri treat the base as a folder; without it the last
                 // folder name would be replaced by fileName.
                 absoluteUri = new Uri(new Uri(Application.StartupPath + System.IO.Path.DirectorySeparatorChar), fileName);
             }
-            else if (uRIPrefix.ToLower().Trim() == URL_PREFIX_APP_DATA.ToLower())
+            else if (uriPrefix.ToLower().Trim() == URL_PREFIX_APP_DATA.ToLower())
             {
 
                 absoluteUri = new Uri(new Uri(System.Environment.GetFolderPath(System.Environment.SpecialFolder.CommonApplicationData) + System.IO.Path.DirectorySeparatorChar + Application.ProductName + System.IO.Path.DirectorySeparatorChar), fileName);
 
             }
-            else if (uRIPrefix.ToLower().Trim() == URL_PREFIX_DRIVER_ROOT.ToLower())
+            else if (uriPrefix.ToLower().Trim() == URL_PREFIX_DRIVER_ROOT.ToLower())
             {
 
                 absoluteUri = new Uri(new Uri(System.Environment.GetFolderPath(System.Environment.SpecialFolder.ProgramFiles) + System.IO.Path.DirectorySeparatorChar + @"Pritatro Scanner\Common" + System.IO.Path.DirectorySeparatorChar), fileName);
@@ -201,11 +201,11 @@ namespace NGSolutionGlobals
             }
             else
             {
-                if (uRIPrefix.Trim() != String.Empty)
+                if (uriPrefix.Trim() != String.Empty)
                 {
                     // Trailing backslashes are trimmed before one separator is appended, so
                     // "C:\dir\\" and "C:\dir" resolve alike.
-                    absoluteUri = new Uri(new Uri(uRIPrefix.Trim().TrimEnd(new char[] { '\\' }) + System.IO.Path.DirectorySeparatorChar), fileName);
+                    absoluteUri = new Uri(new Uri(uriPrefix.Trim().TrimEnd(new char[] { '\\' }) + System.IO.Path.DirectorySeparatorChar), fileName);
                 }
                 else
                 {

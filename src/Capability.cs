@@ -17,7 +17,7 @@ namespace NGSolutionGlobals
     {
 
         private string id;
-        private string valuethis;
+        private string attributeValue;
         private string datatype;
 
         /// <summary>
@@ -43,11 +43,11 @@ namespace NGSolutionGlobals
         {
             get
             {
-                return this.valuethis;
+                return this.attributeValue;
             }
             set
             {
-                this.valuethis = value;
+                this.attributeValue = value;
             }
         }
 
@@ -733,55 +733,55 @@ namespace NGSolutionGlobals
             {
                 if (List[i].Scanner.ParentScannerID <= 0)
                 {
-                    CascadedModel vt = new CascadedModel();
-                    vt.Item = List[i];
-                    parents.Add(vt);
-                    allModel.Add(vt);
+                    CascadedModel row = new CascadedModel();
+                    row.Item = List[i];
+                    parents.Add(row);
+                    allModel.Add(row);
                     // Near-black text; the same brush string is used for every row type.
-                    vt.RowForeground = (SolidColorBrush)new BrushConverter().ConvertFrom("#FF090000");
+                    row.RowForeground = (SolidColorBrush)new BrushConverter().ConvertFrom("#FF090000");
                     // Any action message containing "Unavailable" disables the scanner row.
                     if (List[i].ActionMessage.Contains("Unavailable")) 
                     {
-                        vt.IsRowEnabled = false;
+                        row.IsRowEnabled = false;
                     }
                     else 
                     {
-                        vt.IsRowEnabled = true;
+                        row.IsRowEnabled = true;
                     }
                     // Flag alternates the background only between top-level rows, e.g. first
                     // white, second light grey, third white; child rows copy their parent's colour
                     // so each group reads as one band.
                     if (Flag)
                     {
-                        vt.RowBackground = (SolidColorBrush)new BrushConverter().ConvertFrom("#FFFFFFFF");
+                        row.RowBackground = (SolidColorBrush)new BrushConverter().ConvertFrom("#FFFFFFFF");
                         Flag = false;
                     }
                     else
                     {
-                        vt.RowBackground = (SolidColorBrush)new BrushConverter().ConvertFrom("#FFF5F3F3");
+                        row.RowBackground = (SolidColorBrush)new BrushConverter().ConvertFrom("#FFF5F3F3");
                         Flag = true;
                     }
                     if (List[i].Scanner.Scale != null)
                     {
-                        CascadedModel ch = new CascadedModel();
-                        ch.Item = List[i].Scanner.Scale;
-                        ch.RowBackground = vt.RowBackground;
-                        ch.RowForeground = (SolidColorBrush)new BrushConverter().ConvertFrom("#FF090000");
+                        CascadedModel scaleRow = new CascadedModel();
+                        scaleRow.Item = List[i].Scanner.Scale;
+                        scaleRow.RowBackground = row.RowBackground;
+                        scaleRow.RowForeground = (SolidColorBrush)new BrushConverter().ConvertFrom("#FF090000");
                         // While the scanner is busy with one of these actions, the scale row is
                         // disabled and its message overwritten; otherwise it is set to
                         // "Available". The scale's ActionMessage is changed in place on the shared
                         // object.
                         if (List[i].ActionMessage.Trim() == "Updating firmware:" || List[i].ActionMessage.Trim() == "Temporarily Unavailable" || List[i].ActionMessage.Trim() == "Uploading config:" || List[i].ActionMessage.Trim().StartsWith("Reboot") || List[i].ActionMessage.Trim().Contains("Resetting") || List[i].ActionMessage.Trim() == "Cancelling:")
                         {
-                            ch.IsRowEnabled = false;
-                            (ch.Item as RSMScale).ActionMessage = "Temporarily Unavailable";
+                            scaleRow.IsRowEnabled = false;
+                            (scaleRow.Item as RSMScale).ActionMessage = "Temporarily Unavailable";
                         }
                         else
                         {
-                            ch.IsRowEnabled = true;
-                            (ch.Item as RSMScale).ActionMessage = "Available"; 
+                            scaleRow.IsRowEnabled = true;
+                            (scaleRow.Item as RSMScale).ActionMessage = "Available"; 
                         }
-                        vt.Children.Add(ch);
+                        row.Children.Add(scaleRow);
                     }
                 }
                 else if (allModel.Count > 0)
@@ -791,25 +791,25 @@ namespace NGSolutionGlobals
                     {
                         // Cast is safe because only ScannerEx items are put in allModel; scale
                         // rows go only into Children.
-                        ScannerEx sx = (ScannerEx)allModel[j].Item;
-                        if (sx.Scanner.Id == List[i].Scanner.ParentScannerID)
+                        ScannerEx rowScanner = (ScannerEx)allModel[j].Item;
+                        if (rowScanner.Scanner.Id == List[i].Scanner.ParentScannerID)
                         {
                             CascadedModel parent = allModel[j]; 
                             
-                                CascadedModel vt = new CascadedModel();
-                                vt.Item = List[i];
-                                vt.RowBackground = parent.RowBackground;
-                                vt.RowForeground = (SolidColorBrush)new BrushConverter().ConvertFrom("#FF090000");
+                                CascadedModel row = new CascadedModel();
+                                row.Item = List[i];
+                                row.RowBackground = parent.RowBackground;
+                                row.RowForeground = (SolidColorBrush)new BrushConverter().ConvertFrom("#FF090000");
                                 if (List[i].ActionMessage.Contains("Unavailable"))
                                 {
-                                    vt.IsRowEnabled = false;
+                                    row.IsRowEnabled = false;
                                 }
                                 else
                                 {
-                                    vt.IsRowEnabled = true;
+                                    row.IsRowEnabled = true;
                                 }
-                                parent.Children.Add(vt);
-                                allModel.Add(vt);
+                                parent.Children.Add(row);
+                                allModel.Add(row);
                                 Added = true;
                                 break;
                         }
@@ -832,25 +832,25 @@ namespace NGSolutionGlobals
             {
                 for (int j = 0; j < allModel.Count; j++)
                 {
-                    ScannerEx sx = (ScannerEx)allModel[j].Item;
-                    if (sx.Scanner.Id == NotAddedList[i].Scanner.ParentScannerID)
+                    ScannerEx rowScanner = (ScannerEx)allModel[j].Item;
+                    if (rowScanner.Scanner.Id == NotAddedList[i].Scanner.ParentScannerID)
                     {
                         CascadedModel parent = allModel[j];
 
-                        CascadedModel vt = new CascadedModel();
-                        vt.Item = NotAddedList[i];
-                        vt.RowBackground = parent.RowBackground;
-                        vt.RowForeground = (SolidColorBrush)new BrushConverter().ConvertFrom("#FF090000");
+                        CascadedModel row = new CascadedModel();
+                        row.Item = NotAddedList[i];
+                        row.RowBackground = parent.RowBackground;
+                        row.RowForeground = (SolidColorBrush)new BrushConverter().ConvertFrom("#FF090000");
                         if (NotAddedList[i].ActionMessage.Contains("Unavailable"))
                         {
-                            vt.IsRowEnabled = false;
+                            row.IsRowEnabled = false;
                         }
                         else
                         {
-                            vt.IsRowEnabled = true;
+                            row.IsRowEnabled = true;
                         }
-                        parent.Children.Add(vt);
-                        allModel.Add(vt);
+                        parent.Children.Add(row);
+                        allModel.Add(row);
                         break;
 
                     }

@@ -655,18 +655,18 @@ namespace NGSolutionGlobals
                 // Takes a snapshot first, because RemoveScanner changes the online list and would
                 // break a foreach over it. Scanners that stay online, for example while rebooting,
                 // remain in the list.
-                RSMScanner[] sx = new RSMScanner[this._OnlineScannerList.Count];
+                RSMScanner[] scanners = new RSMScanner[this._OnlineScannerList.Count];
 
                 int x = 0;
                 foreach (ScannerEx scanner in this._OnlineScannerList)
                 {
-                    sx[x] = scanner.Scanner;
+                    scanners[x] = scanner.Scanner;
                     ++x;
                 }
 
                 for (int y = 0; y < x; ++y)
                 {
-                    RemoveScanner(sx[y]);
+                    RemoveScanner(scanners[y]);
                 }
             }
         }

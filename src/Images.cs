@@ -144,7 +144,7 @@ namespace NGSolutionGlobals
         /// </summary>
         public static void RefreshImageDictionary()
         {
-            string dir;
+            string key;
             BitmapImage img;
             if (Directory.Exists(PluginPath))
             {
@@ -167,8 +167,8 @@ namespace NGSolutionGlobals
                                 // The key is the file name without its four-character ".png"
                                 // extension, in upper case. For example, "ds4308.png" becomes
                                 // "DS4308".
-                                dir = fi.Name.Substring(0, fi.Name.Length - 4).ToUpper();
-                                if (!_ImageLibrary[NGImageType.SCANNER].ContainsKey(dir))
+                                key = fi.Name.Substring(0, fi.Name.Length - 4).ToUpper();
+                                if (!_ImageLibrary[NGImageType.SCANNER].ContainsKey(key))
                                 {
                                     img = new BitmapImage();
                                     img.BeginInit();
@@ -179,12 +179,12 @@ namespace NGSolutionGlobals
                                     img.CreateOptions = BitmapCreateOptions.IgnoreImageCache;
                                     img.UriSource = new Uri(file, UriKind.Absolute);
                                     img.EndInit();
-                                    _ImageLibrary[NGImageType.SCANNER].Add(dir, img);
+                                    _ImageLibrary[NGImageType.SCANNER].Add(key, img);
                                 }              
                                 // Each scanner folder name, such as "DS4308" under a vendor
                                 // folder, is also stored as a key that maps to its first png.
-                                dir = scanner.Substring(vendor.Length + 1);
-                                if (_ImageLibrary[NGImageType.SCANNER].ContainsKey(dir))
+                                key = scanner.Substring(vendor.Length + 1);
+                                if (_ImageLibrary[NGImageType.SCANNER].ContainsKey(key))
                                 {
                                     // Once the folder key exists, only the file-name keys of the
                                     // remaining pngs are added.
@@ -197,7 +197,7 @@ namespace NGSolutionGlobals
                                 img.CreateOptions = BitmapCreateOptions.IgnoreImageCache;
                                 img.UriSource = new Uri(file, UriKind.Absolute);
                                 img.EndInit();
-                                _ImageLibrary[NGImageType.SCANNER].Add(dir, img);
+                                _ImageLibrary[NGImageType.SCANNER].Add(key, img);
                             }
                         }
                     }
@@ -209,10 +209,10 @@ namespace NGSolutionGlobals
                 foreach (string file in Directory.GetFiles(localImagepath, "*.png"))
                 {
                     FileInfo fi = new FileInfo(file);
-                    dir = fi.Name.Substring(0, fi.Name.Length - 4).ToUpper();
+                    key = fi.Name.Substring(0, fi.Name.Length - 4).ToUpper();
                     // A cable file whose key already exists is skipped; the files after it are
                     // still loaded.
-                    if (_ImageLibrary[NGImageType.GROUP].ContainsKey(dir))
+                    if (_ImageLibrary[NGImageType.GROUP].ContainsKey(key))
                     {
                         continue;
                     }
@@ -222,7 +222,7 @@ namespace NGSolutionGlobals
                     img.CreateOptions = BitmapCreateOptions.IgnoreImageCache;
                     img.UriSource = new Uri(file, UriKind.Absolute);
                     img.EndInit();
-                    _ImageLibrary[NGImageType.GROUP].Add(dir, img);
+                    _ImageLibrary[NGImageType.GROUP].Add(key, img);
                 }
             }
 
@@ -232,10 +232,10 @@ namespace NGSolutionGlobals
                 foreach (string file in Directory.GetFiles(localBarcodeimagepath, "*.png"))
                 {
                     FileInfo fi = new FileInfo(file);
-                    dir = fi.Name.Substring(0, fi.Name.Length - 4).ToUpper();
+                    key = fi.Name.Substring(0, fi.Name.Length - 4).ToUpper();
                     // A barcode file whose key already exists is skipped; the files after it are
                     // still loaded.
-                    if (_ImageLibrary[NGImageType.BARCODE].ContainsKey(dir))
+                    if (_ImageLibrary[NGImageType.BARCODE].ContainsKey(key))
                     {
                         continue;
                     }
@@ -245,7 +245,7 @@ namespace NGSolutionGlobals
                     img.CreateOptions = BitmapCreateOptions.IgnoreImageCache;
                     img.UriSource = new Uri(file, UriKind.Absolute);
                     img.EndInit();
-                    _ImageLibrary[NGImageType.BARCODE].Add(dir, img);
+                    _ImageLibrary[NGImageType.BARCODE].Add(key, img);
                 }
             }
         }

@@ -329,12 +329,12 @@ namespace NGSolutionGlobals
                     // plugin is kept.
                     if (File.Exists(plugin.FilePaths[GlobalEnumerations.ScannerPluginFileTypes.SCANNER_DEFINITION]))
                     {
-                        string defintion = File.ReadAllText(plugin.FilePaths[GlobalEnumerations.ScannerPluginFileTypes.SCANNER_DEFINITION]);
+                        string definition = File.ReadAllText(plugin.FilePaths[GlobalEnumerations.ScannerPluginFileTypes.SCANNER_DEFINITION]);
                         // A definition file containing "SNAPI", or a first model starting with
                         // "MP6" or "MX1", keeps the full global protocol list. Otherwise the list
                         // is cut to the first non-SNAPI protocol, which is then selected. First()
                         // throws if every global protocol is SNAPI.
-                        if (defintion.Contains("SNAPI") == true || plugin.Models[0].StartsWith("MP6") || plugin.Models[0].StartsWith("MX1"))
+                        if (definition.Contains("SNAPI") == true || plugin.Models[0].StartsWith("MP6") || plugin.Models[0].StartsWith("MX1"))
                             managementProtocols = globalData.ManagementProtocols;
                         else
                         {

@@ -51,7 +51,7 @@ namespace NGSolutionGlobals
         }
 
         private int _PluginBuild;
-        private int _FirmwareVerison;
+        private int _FirmwareVersion;
         private string _PluginName;
 
         private Dictionary<GlobalEnumerations.NGScannerCapabilities, CapabilityCategory> _Capabilities = new Dictionary<GlobalEnumerations.NGScannerCapabilities, CapabilityCategory>();

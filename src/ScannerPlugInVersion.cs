@@ -116,7 +116,7 @@ namespace NGSolutionGlobals
         {
             get
             {
-                int webCertCount = 0;
+                int batchSize = 0;
                 try
                 {
                     foreach (Protocol prot in this.Capabilities[GlobalEnumerations.NGScannerCapabilities.CAP_PROGRAMMING].Protocols)
@@ -131,18 +131,18 @@ namespace NGSolutionGlobals
                                     {
                                         if (attribute.ID == "RSM-BATCH-SIZE")
                                         {
-                                            int.TryParse(attribute.Value, out webCertCount);
-                                            return webCertCount;
+                                            int.TryParse(attribute.Value, out batchSize);
+                                            return batchSize;
                                         }
                                     }
                                     // Stops at the first SCN-PARAM-PROG capability even if it
                                     // lacks the attribute; later XUA protocols are not searched.
-                                    return webCertCount; // attribute not found
+                                    return batchSize; // attribute not found
                                 }
                             }
                         }
                     }
-                    return webCertCount; //XUA protocol not found
+                    return batchSize; //XUA protocol not found
                 }
                 catch (Exception)
                 {
@@ -307,11 +307,11 @@ namespace NGSolutionGlobals
                 return false;
 
 
-            ScannerPlugInVersion necessityObj = (ScannerPlugInVersion)obj;
-            if (string.Compare(this.Name, necessityObj.Name, true) == 0 &&
-                string.Compare(this.Family, necessityObj.Family, true) == 0 &&
-                string.Compare(this.Revision, necessityObj.Revision, true) == 0 &&
-                this.Type == necessityObj.Type)
+            ScannerPlugInVersion otherVersion = (ScannerPlugInVersion)obj;
+            if (string.Compare(this.Name, otherVersion.Name, true) == 0 &&
+                string.Compare(this.Family, otherVersion.Family, true) == 0 &&
+                string.Compare(this.Revision, otherVersion.Revision, true) == 0 &&
+                this.Type == otherVersion.Type)
                 return true;
 
             return false;
@@ -387,7 +387,7 @@ namespace NGSolutionGlobals
             }
         }
 
-        EventHandler PictureChangeHander;
+        EventHandler PictureChangeHandler;
 
         /// <summary>
         /// Each read builds a new image: the device picture is re-encoded as PNG to keep a
@@ -429,8 +429,8 @@ namespace NGSolutionGlobals
             set
             {
                 if (value != null)
-                    if (PictureChangeHander != null)
-                        PictureChangeHander(this, EventArgs.Empty);
+                    if (PictureChangeHandler != null)
+                        PictureChangeHandler(this, EventArgs.Empty);
             }
         }
 
@@ -439,8 +439,8 @@ namespace NGSolutionGlobals
 
         public event EventHandler PictureChanged
         {
-            add { PictureChangeHander += value; }
-            remove { PictureChangeHander -= value; }
+            add { PictureChangeHandler += value; }
+            remove { PictureChangeHandler -= value; }
         }
 
         /// <summary>
@@ -840,33 +840,33 @@ namespace NGSolutionGlobals
             if (obj is ScannerPlugInVersion)
             {
                 //cast the object to this type for comparison
-                ScannerPlugInVersion comparebaleObj = (ScannerPlugInVersion)obj;
+                ScannerPlugInVersion otherVersion = (ScannerPlugInVersion)obj;
 
                 //test for equality first
                 if (this.Equals(obj))
                     return 0;
-                else if (string.Equals(this.Name, comparebaleObj.Name, StringComparison.InvariantCultureIgnoreCase) &&
-                    string.Equals(this.Family, comparebaleObj.Family, StringComparison.InvariantCultureIgnoreCase) &&
-                    this.Type == comparebaleObj.Type)
-                    return this._Revision.CompareTo(comparebaleObj._Revision);
+                else if (string.Equals(this.Name, otherVersion.Name, StringComparison.InvariantCultureIgnoreCase) &&
+                    string.Equals(this.Family, otherVersion.Family, StringComparison.InvariantCultureIgnoreCase) &&
+                    this.Type == otherVersion.Type)
+                    return this._Revision.CompareTo(otherVersion._Revision);
                 else
                 {
-                    if (string.Compare(this.Family, comparebaleObj.Family, true) == 0)
+                    if (string.Compare(this.Family, otherVersion.Family, true) == 0)
                     {
-                        if (string.Compare(this.Name, comparebaleObj.Name, true) == 0)
+                        if (string.Compare(this.Name, otherVersion.Name, true) == 0)
                         {
-                            if (this.Type == comparebaleObj.Type)
+                            if (this.Type == otherVersion.Type)
                             {
-                                return this._Revision.CompareTo(comparebaleObj._Revision);
+                                return this._Revision.CompareTo(otherVersion._Revision);
                             }
                             else
-                                return Type.CompareTo(comparebaleObj.Type) * 10;
+                                return Type.CompareTo(otherVersion.Type) * 10;
                         }
                         else
-                            return string.Compare(this.Name, comparebaleObj.Name, true) * 100;
+                            return string.Compare(this.Name, otherVersion.Name, true) * 100;
                     }
                     else
-                        return string.Compare(this.Family, comparebaleObj.Family, true) * 1000;
+                        return string.Compare(this.Family, otherVersion.Family, true) * 1000;
                 }
 
             }

@@ -192,18 +192,15 @@ namespace NGSolutionGlobals
             set { _ShowFlashBeepButton = value; if (ShowFlashBeepButtonChanged != null) ShowFlashBeepButtonChanged(this, new EventArgs()); }
         }
 
-        /// <summary>
-        /// Hides the base SerialNumber. Code holding the row as Scanner reads the base value, not
-        /// this field.
-        /// </summary>
-        public new string SerialNumber
+        public string SerialNumber
         {
             get { return _SerialNumber; }
             set { _SerialNumber = value; }
         }
 
         /// <summary>
-        /// Hides the base ConfigFileName, with the same effect as SerialNumber.
+        /// Hides the base ConfigFileName. Code holding the row as Scanner reads the base value, not
+        /// this field.
         /// </summary>
         public new string ConfigFileName
         {
@@ -226,10 +223,9 @@ namespace NGSolutionGlobals
         }
 
         /// <summary>
-        /// Hides the base Firmware and raises FirmwareChanged on every set, even when the value is
-        /// unchanged.
+        /// Raises FirmwareChanged on every set, even when the value is unchanged.
         /// </summary>
-        public new string Firmware
+        public string Firmware
         {
             get { return _Firmware; }
             set
@@ -253,7 +249,7 @@ namespace NGSolutionGlobals
             get { return this.Scanner.PlugIn.Family; }
         }
 
-        public new string Model
+        public string Model
         {
             get
             {
@@ -586,7 +582,7 @@ namespace NGSolutionGlobals
             set { _Conntext = value; }
         }
 
-        public new RSMScanner Scanner
+        public RSMScanner Scanner
         {
             get { return _Scanner; }
             set 
@@ -624,7 +620,7 @@ namespace NGSolutionGlobals
             set { _FirmwareDownloading = value; }
         }
 
-        public new string ParentName
+        public string ParentName
         {
             get { return parentname; }
             set { parentname = value; }
